@@ -565,6 +565,24 @@ namespace DMX512control
         }
 
         /// <summary>
+        /// Return stores the typed name for the slot of the checked radio button, in slotName and
+        /// in the settings file.
+        /// </summary>
+        private void textBoxSlotName_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Return) // Return key of keyboard.
+            {
+                NumericUpDown[] slotBoxes = { numericUpDown1, numericUpDown2, numericUpDown3, numericUpDown4, numericUpDown5, numericUpDown6,
+                    numericUpDown7, numericUpDown8, numericUpDown9, numericUpDown10, numericUpDown11, numericUpDown12 };
+                RadioButton[] radioButtons = { radioButton1, radioButton2, radioButton3, radioButton4, radioButton5, radioButton6,
+                    radioButton7, radioButton8, radioButton9, radioButton10, radioButton11, radioButton12 };
+                int slot = int.Parse(slotBoxes[Array.FindIndex(radioButtons, r => r.Checked)].Text);
+                slotName[slot] = textBoxSlotName.Text;
+                updateNameInXml(slot, slotName[slot]);
+            }
+        }
+
+        /// <summary>
         /// Updates the radiobuttons, which show the value of the slot number.
         /// </summary>
         private void updateRadioButtons(int button_on_nr)
