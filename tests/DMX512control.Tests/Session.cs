@@ -94,6 +94,19 @@ namespace DMX512control.Tests
             return Form;
         }
 
+        /// <summary>
+        /// Brings a tab to the front as a click on it does; the open-port dialog that a closed
+        /// port brings up there is cancelled. Returns the text that dialogs showed.
+        /// </summary>
+        public string ShowTab(string name)
+        {
+            return Dialogs(() =>
+            {
+                Get<TabControl>("tabMain").SelectedTab = Get<TabPage>(name);
+                Pump(() => false, 100);
+            }, dialog => dialog.DialogResult = DialogResult.Cancel);
+        }
+
         public static bool Pump(Func<bool> until, int timeoutMs = 15000)
         {
             Stopwatch watch = Stopwatch.StartNew();
@@ -154,7 +167,9 @@ namespace DMX512control.Tests
         public void Enter(string name, string text)
         {
             Control box = Get<Control>(name);
-            box.Text = text;
+            // A slot number box takes typing in its inner edit box, unchecked until Return.
+            Control edit = box is UpDownBase ? box.Controls.OfType<TextBox>().Single() : box;
+            edit.Text = text;
             Key(box, Keys.Return);
         }
 
