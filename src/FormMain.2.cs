@@ -574,8 +574,12 @@ namespace DMX512control
                 bugLine = dataGridViewRDM.Rows[selected_device].Cells[4].Value.ToString();
                 rdm_uid = ulong.Parse(uidLine, System.Globalization.NumberStyles.HexNumber);
                 string text = dataGridViewRDM.Rows[selected_device].Cells[1].Value.ToString();
+                // The edited cell already holds the new address; it is checked against the other
+                // rows with the current address back in place.
+                dataGridViewRDM.Rows[selected_device].Cells[1].Value = current_address.ToString();
                 if (TestAddrOk(text))
                 {
+                    dataGridViewRDM.Rows[selected_device].Cells[1].Value = text;
                     // Colours and slot ownership move from the old address, which was captured on
                     // the last cell click, to the new one before the command is sent to the
                     // device.
