@@ -9,23 +9,12 @@ namespace DMX512control
         private Label lblVersion;
         private Button buttonOK;
 
-        private System.ComponentModel.IContainer components = null;
-
         public FormAbout()
         {
             InitializeComponent();
             AssemblyName assembly = Assembly.GetExecutingAssembly().GetName();
             lblProduct.Text = assembly.Name;
             lblVersion.Text = "Version " + assembly.Version.ToString();
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         #region Windows Form Designer generated code

@@ -10,8 +10,6 @@ namespace DMX512control
         private Label lblMessage;
         private Button buttonOK;
 
-        private System.ComponentModel.IContainer components = null;
-
         public FormErrorMsg()
         {
             InitializeComponent();
@@ -23,15 +21,6 @@ namespace DMX512control
         private void FormErrorMsg_VisibleChanged(object sender, EventArgs e)
         {
             if (Visible) lblMessage.Text = ErrorMsg;
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         #region Windows Form Designer generated code

@@ -13,8 +13,6 @@ namespace DMX512control
         private Button buttonOK;
         private Button buttonCancel;
 
-        private System.ComponentModel.IContainer components = null;
-
         public FormOpenPort()
         {
             InitializeComponent();
@@ -34,15 +32,6 @@ namespace DMX512control
         private void buttonOK_Click(object sender, EventArgs e)
         {
             PortName = comboBoxPort.Text.Trim();
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         #region Windows Form Designer generated code
