@@ -458,8 +458,11 @@ namespace DMX512control
                 }
             }
             // Recolours the whole slot grid after every drop, including drops that changed
-            // nothing, so overlap colours always match the current addresses.
+            // nothing, so overlap colours always match the current addresses. The grid is
+            // repainted at once, as the old overview's drop handler does: a drop target is not
+            // repainted by itself after the drag.
             RefreshColorDevicesInSlotsGrid();
+            dgvSlots.Refresh();
         }
 
         private void tabRDM_Enter(object sender, EventArgs e)
