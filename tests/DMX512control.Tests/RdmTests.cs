@@ -33,7 +33,7 @@ namespace DMX512control.Tests
         }
 
         [Fact]
-        public void Discover_finds_both_lamps_with_their_data_and_a_second_discover_keeps_them_once()
+        public void Discover_finds_both_lamps_with_their_data_and_a_second_discover_keeps_them_once_and_drops_one_gone()
         {
             using (Session session = new Session())
             {
@@ -50,6 +50,14 @@ namespace DMX512control.Tests
                 Assert.True(Session.Pump(() => grid.Rows.Cast<DataGridViewRow>().All(r => (string)r.Cells[5].Value == "2") && session.Get<Button>("buttonDiscover").Enabled));
                 Assert.Equal(new[] { "4C5400000001", "4C5400000002" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value).OrderBy(u => u));
                 Assert.Equal("2", session.Text("textBoxDeviceCount"));
+
+                session.Click("MenuItemSetupCloseComPort");
+                session.ReplaceMaster(Master.Lamp1, "");
+                session.Dialogs(() => session.Click("MenuItemSetupOpenComPort"), Session.Close);
+                session.Click("buttonDiscover");
+                Assert.True(Session.Pump(() => grid.RowCount == 1 && session.Get<Button>("buttonDiscover").Enabled));
+                Assert.Equal("4C5400000001", grid.Rows[0].Cells[0].Value);
+                Assert.Equal("1", session.Text("textBoxDeviceCount"));
             }
         }
 

@@ -59,7 +59,7 @@ namespace DMX512control.Tests
     public sealed class Session : IDisposable
     {
         public readonly string Folder = Path.Combine(Path.GetTempPath(), "dmx512test-" + Guid.NewGuid().ToString("N"));
-        public readonly Master Master;
+        public Master Master;
         public FormMain Form;
         private readonly string previousFolder = Directory.GetCurrentDirectory();
         private readonly bool opensAtStart;
@@ -214,6 +214,16 @@ namespace DMX512control.Tests
             foreach (FieldInfo field in control.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly))
                 if (field.FieldType == typeof(string)) text += "\n" + field.GetValue(control);
             return text;
+        }
+
+        /// <summary>
+        /// Another stand-in on the same port, as when lamps are unplugged.
+        /// </summary>
+        public void ReplaceMaster(string lamp1, string lamp2)
+        {
+            Master.Dispose();
+            File.Delete(Master.Port);
+            Master = new Master(Folder, lamp1, lamp2);
         }
 
         public void Dispose()
