@@ -9,7 +9,7 @@ top=$PWD
 dotnet build -nologo -v q
 gcc -shared -fPIC -o stubs/ptyshim.so stubs/ptyshim.c -ldl
 cd src/bin/Debug/net48
-cp -r "$top/stubs/Driver" .
+mkdir -p Driver && cp "$top"/stubs/Driver/* Driver/
 port=$(sed -n 's:.*<PortName>\(.*\)</PortName>.*:\1:p' DMX512control.xml)
 export MASTER="$top/stubs/DMX512Master/bin/Debug/net48/DMX512Master.exe"
 export LAMP1="${LAMP1:-4C5400000001,1,4,Spot left,RGBW spot,1.0.7.2}"
