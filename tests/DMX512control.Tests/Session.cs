@@ -136,7 +136,7 @@ namespace DMX512control.Tests
 
         public string Text(string name)
         {
-            object control = typeof(FormMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
+            object control = Get<object>(name);
             return (string)control.GetType().GetProperty("Text").GetValue(control);
         }
 
