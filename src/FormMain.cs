@@ -335,14 +335,15 @@ namespace DMX512control
         }
 
         /// <summary>
-        /// This requires a SLOT_NAMES element to exist. Otherwise Item(0) is null and reading
-        /// ChildNodes throws. Attributes are read in pairs, "nr" followed by its name value, so the
-        /// step is 2 and the name is taken from i + 1.
+        /// Without a SLOT_NAMES element (no settings file) every slot has an empty name.
+        /// Attributes are read in pairs, "nr" followed by its name value, so the step is 2 and the
+        /// name is taken from i + 1.
         /// </summary>
         string getNameFromXml(int slot)
         {
             XmlNodeList slot_name_nodes = xmldoc.GetElementsByTagName("SLOT_NAMES");
             XmlElement slot_name_nodes_element = (XmlElement)slot_name_nodes.Item(0);
+            if (slot_name_nodes_element == null) return "";
             for (int j = 0; j < slot_name_nodes_element.ChildNodes.Count; ++j)
             {
                 XmlAttributeCollection attributes;
@@ -364,12 +365,14 @@ namespace DMX512control
 
         /// <summary>
         /// The file is saved on every single change. When no entry matches the slot number, a new
-        /// SLOT element is appended instead.
+        /// SLOT element is appended instead. Without a SLOT_NAMES element (no settings file)
+        /// nothing is saved.
         /// </summary>
         void updateNameInXml(int slot, string nameStr)
         {
             XmlNodeList slot_name_nodes = xmldoc.GetElementsByTagName("SLOT_NAMES");
             XmlElement slot_name_nodes_element = (XmlElement)slot_name_nodes.Item(0);
+            if (slot_name_nodes_element == null) return;
             for (int j = 0; j < slot_name_nodes_element.ChildNodes.Count; ++j)
             {
                 XmlAttributeCollection attributes;
@@ -439,7 +442,6 @@ namespace DMX512control
 
         void WriteLineToLogFile(bool timestamp_from_dmxmaster, int len, byte[] msg, int offset)
         {
-            fileOpen = true;
             if (fileOpen)
             {
                 // update status bar progress bar
@@ -544,12 +546,23 @@ namespace DMX512control
                 loggingfs.Close();
                 fileOpen = false;
             }
-            // FileShare.None keeps other programs from opening the log while it is in use. Unlike
-            // File.Create above, an exception thrown here is not caught.
-            loggingfs = File.Open(DialogOpenFile.FileName, FileMode.Open, FileAccess.ReadWrite, FileShare.None);
-            fileOpen = true;
-            MenuItemFileClose.Enabled = true;
-            MenuItemFileSaveAs.Enabled = true;
+            // FileShare.None keeps other programs from opening the log while it is in use. A file
+            // that another program holds, or that may not be opened, is reported and not opened.
+            try
+            {
+                loggingfs = File.Open(DialogOpenFile.FileName, FileMode.Open, FileAccess.ReadWrite, FileShare.None);
+                fileOpen = true;
+                MenuItemFileClose.Enabled = true;
+                MenuItemFileSaveAs.Enabled = true;
+            }
+            catch (IOException)
+            {
+                showErrorDialog("This file is in use by another program.");
+            }
+            catch (UnauthorizedAccessException)
+            {
+                showErrorDialog("This file couldn't be opened.");
+            }
             StatusBarProgressBar.Value = 0;
             updateStatusBar();
         }
@@ -579,10 +592,18 @@ namespace DMX512control
             loggingfs.Flush();
             // The stream is closed before File.Move because the open handle has no sharing, and
             // the move needs the file to be free. The renamed file is then reopened under its new
-            // name.
+            // name. A name that is taken, held by another program or may not be written is
+            // reported, and the log is reopened under its old name.
             loggingfs.Close();
-            File.Move(DialogOpenFile.FileName, DialogSaveFile.FileName);
-            DialogOpenFile.FileName = DialogSaveFile.FileName;
+            try
+            {
+                File.Move(DialogOpenFile.FileName, DialogSaveFile.FileName);
+                DialogOpenFile.FileName = DialogSaveFile.FileName;
+            }
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+            {
+                showErrorDialog("The log file couldn't be saved under this name.");
+            }
             loggingfs = File.Open(DialogOpenFile.FileName, FileMode.Open, FileAccess.ReadWrite, FileShare.None);
             StatusBarProgressBar.Value = 0;
             updateStatusBar();
@@ -799,6 +820,8 @@ namespace DMX512control
             }
             if (fileOpen)
             {
+                loggingfs.Flush();
+                loggingfs.Close();
                 fileOpen = false;
                 updateStatusBar();
             }

@@ -44,7 +44,7 @@ namespace DMX512control.Tests
         }
 
         [Fact]
-        public void Start_with_a_saved_port_that_is_not_there_reports_it_and_goes_on()
+        public void Start_with_a_saved_port_that_is_not_there_or_without_the_settings_file_reports_it_and_goes_on()
         {
             using (Session session = new Session(master: false, portName: "/tmp/dmx512-no-such-port"))
             {
@@ -52,6 +52,16 @@ namespace DMX512control.Tests
 
                 Assert.Contains("Communication port not available. Insert DMX512 master USB cable.", shown);
                 Assert.Equal("Port: closed", session.Text("StatusBarPortStatus"));
+
+                session.Form.Close();
+                File.Delete("DMX512control.xml");
+                shown = session.Dialogs(() => session.Start(), Session.Close);
+
+                Assert.Contains("File DMX512control.xml is missing.", shown);
+                Assert.Equal("Port: closed", session.Text("StatusBarPortStatus"));
+                session.ShowTab("tabDMX512control");
+                Session.Raise(session.Get<RadioButton>("radioButton5"), "OnClick", System.EventArgs.Empty);
+                session.Enter("textBoxSlotName", "Dimmer front");
             }
         }
     }
