@@ -508,14 +508,14 @@ namespace DMX512control
         }
 
         /// <summary>
-        /// A slot holds a list of UIDs separated by ';'. IndexOf is a substring test, so a UID that
-        /// is contained in another stored UID is treated as already present.
+        /// A slot holds a list of UIDs separated by ';'. A UID is added unless that same UID is in
+        /// the list already.
         /// </summary>
         void SlotDeviceAdd(int address, string uid)
         {
             if (!string.IsNullOrEmpty(SlotDevice[address]))
             {
-                if (SlotDevice[address].IndexOf(uid) == -1)
+                if (Array.IndexOf(SlotDevice[address].Split(';'), uid) == -1)
                     SlotDevice[address] = SlotDevice[address] + ";" + uid;
             }
             else SlotDevice[address] = uid;
@@ -577,14 +577,14 @@ namespace DMX512control
                 // The edited cell already holds the new address; it is checked against the other
                 // rows with the current address back in place.
                 dataGridViewRDM.Rows[selected_device].Cells[1].Value = current_address.ToString();
-                if (TestAddrOk(text))
+                if (TestAddrOk(text, uidLine))
                 {
                     dataGridViewRDM.Rows[selected_device].Cells[1].Value = text;
                     // Colours and slot ownership move from the old address, which was captured on
                     // the last cell click, to the new one before the command is sent to the
                     // device.
-                    AddrChangeColor(current_address, 4 + 0, Color.White, "0", uidLine);
-                    AddrChangeColor(Convert.ToInt32(text), 4 + 0, Color.YellowGreen, uidLine, "0");
+                    AddrChangeColor(current_address, Convert.ToInt32(dataGridViewRDM.Rows[selected_device].Cells[2].Value), Color.White, "0", uidLine);
+                    AddrChangeColor(Convert.ToInt32(text), Convert.ToInt32(dataGridViewRDM.Rows[selected_device].Cells[2].Value), Color.YellowGreen, uidLine, "0");
                     SlotDeviceDel(current_address, uidLine);
                     SlotDeviceAdd(Convert.ToInt32(text), uidLine);
                     MoveDevice(uidLine, Convert.ToInt32(text));
@@ -608,8 +608,8 @@ namespace DMX512control
                     }
                     catch (System.FormatException) // data not in correct format was entered, set to current address
                     {
-                        // If the text does not parse, the cell is restored, but the colours and
-                        // slot lists have already been moved to the new address.
+                        // TestAddrOk has already refused text that is no address, so this is not
+                        // reached from the grid.
                         dataGridViewRDM.Rows[selected_device].Cells[1].Value = current_address;
                     }
                 }

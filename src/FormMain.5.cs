@@ -728,9 +728,9 @@ namespace DMX512control
         private void btnWrite_Click(object sender, EventArgs e)
         {
             updateRDM();
-            // Always uses row 1, not the selected row, and parses it outside the try, so a bad uid
-            // there is not caught.
-            string uidString = dataGridViewRDM.Rows[1].Cells[0].Value.ToString();
+            // Relabels the device of the selected row; with no row selected there is none.
+            if (selected_device < 0) return;
+            string uidString = dataGridViewRDM.Rows[selected_device].Cells[0].Value.ToString();
             ulong uid = ulong.Parse(uidString, System.Globalization.NumberStyles.HexNumber);
             try
             {
@@ -746,6 +746,8 @@ namespace DMX512control
         {
             Point p = dataGridOverview.PointToClient(new Point(e.X, e.Y));
             DataGridView.HitTestInfo hti = dataGridOverview.HitTest(p.X, p.Y);
+            // Outside the cells (a header or the empty area beside them) there is no slot.
+            if (hti.RowIndex < 0 || hti.ColumnIndex < 0) return;
             DataGridViewCell cellaScelta = dataGridOverview[hti.ColumnIndex, hti.RowIndex];
             if (e.Effect == DragDropEffects.Move)
             {
@@ -839,7 +841,7 @@ namespace DMX512control
                     string addr2 = dataGridViewRDM.Rows[indexnow].Cells[1].Value.ToString();
                     // TestAddrOk runs before any row is changed. If it fails, nothing is modified
                     // or sent.
-                    bool TestAdd = TestAddrOk(new_address);
+                    bool TestAdd = TestAddrOk(new_address, uid);
                     if (TestAdd)
                     {
 
@@ -851,11 +853,11 @@ namespace DMX512control
                         Manufacturer = Manufacturer.ToUpper();
                         ulong uid_num = ulong.Parse(uid_corrente, System.Globalization.NumberStyles.HexNumber);
 
-                        // Repaints the footprint at the old address, then at the new one, always
-                        // assuming a footprint of 4 slots. addr2 is read before the cell is
-                        // overwritten so the old address is not lost.
-                        AddrChangeColor(Convert.ToInt32(addr2), 4, Color.White, "0", uid_corrente);
-                        AddrChangeColor(Convert.ToInt32(new_address), 4, Color.YellowGreen, uid_corrente, "0");
+                        // Repaints the footprint at the old address, then at the new one, with the
+                        // device's footprint. addr2 is read before the cell is overwritten so the
+                        // old address is not lost.
+                        AddrChangeColor(Convert.ToInt32(addr2), Convert.ToInt32(dataGridViewRDM.Rows[indexnow].Cells[2].Value), Color.White, "0", uid_corrente);
+                        AddrChangeColor(Convert.ToInt32(new_address), Convert.ToInt32(dataGridViewRDM.Rows[indexnow].Cells[2].Value), Color.YellowGreen, uid_corrente, "0");
                         // The in-memory device is moved after the grid is updated. Its bool result
                         // is ignored, so the RDM command below is sent even if Move returns false.
                         MoveDevice(uid, Convert.ToInt32(new_address));
@@ -904,31 +906,33 @@ namespace DMX512control
         {
             for (int indexnow1 = 0; indexnow1 < dataGridViewRDM.RowCount; indexnow1++)
             {
-                // Only the first row whose uid differs is compared; the method returns on that
-                // row. It returns true when every row has the same uid or the grid is empty.
+                // Every row whose uid differs is compared: one at the same address is a conflict
+                // and gives false. It returns true when no other row shares the address.
                 if (uid != dataGridViewRDM.Rows[indexnow1].Cells[0].Value.ToString())
                 {
                     int addr = Convert.ToInt32(dataGridViewRDM.Rows[indexnow1].Cells[1].Value.ToString());
 
-                    if (Convert.ToInt32(address) == Convert.ToInt32(addr)) return true;
-                    return false;
+                    if (Convert.ToInt32(address) == Convert.ToInt32(addr)) return false;
                 }
             }
             return true;
         }
 
-        private bool TestAddrOk(string new_address)
+        private bool TestAddrOk(string new_address, string uid)
         {
+            ushort address;
+            // Text that is no slot number (empty, letters, negative, or past the last slot) is
+            // refused.
+            if (!ushort.TryParse(new_address, out address) || address > max_data_slots) return false;
             for (int indexnow1 = 0; indexnow1 < dataGridViewRDM.RowCount; indexnow1++)
             {
                 string addr = dataGridViewRDM.Rows[indexnow1].Cells[1].Value.ToString();
-                // An exact match with any row's start address returns true straight away,
-                // including the device's own current address. Rows after that match are not
-                // examined.
-                if (Convert.ToInt32(new_address) == Convert.ToInt32(addr)) return true;
-                // A start strictly inside another row's 4-slot window is refused with a beep. For
-                // a row at 10, addresses 11 to 13 are rejected.
-                if ((Convert.ToInt32(new_address) > Convert.ToInt32(addr)) && (Convert.ToInt32(new_address) < Convert.ToInt32(addr) + 4))
+                // The device's own current address returns true straight away: nothing moves.
+                // Rows after that match are not examined.
+                if ((address == Convert.ToInt32(addr)) && (uid == dataGridViewRDM.Rows[indexnow1].Cells[0].Value.ToString())) return true;
+                // A start inside another row's 4-slot window, its first slot included, is refused
+                // with a beep. For a row at 10, addresses 10 to 13 are rejected.
+                if ((address >= Convert.ToInt32(addr)) && (address < Convert.ToInt32(addr) + 4))
                 {
                     Console.Beep(4000, 300);
                     return false;
@@ -1084,12 +1088,10 @@ namespace DMX512control
                             {
                                 // A slot already covered by a device is acceptable only if that
                                 // device starts at the same first slot as the proposed placement.
-                                // Since outValue is overwritten on each outer iteration, the
-                                // result reflects the last slot checked.
+                                // The first slot that is not acceptable refuses the move.
                                 if (dNew.GetFirstSlot.Id != d.GetFirstSlot.Id)
                                 {
-                                    outValue = false;
-                                    break;
+                                    return false;
                                 }
                                 else
                                     outValue = true;

@@ -420,8 +420,8 @@ namespace DMX512control
         private void dgvSlots_DragOver(object sender, DragEventArgs e)
         {
             // Any non-empty text payload enables Move, so the id is only checked against the
-            // device list at drop time.
-            var spaceId = e.Data.GetData(DataFormats.Text).ToString();
+            // device list at drop time. Data that is not text (files, say) enables nothing.
+            var spaceId = e.Data.GetData(DataFormats.Text) as string;
             if (!string.IsNullOrEmpty(spaceId))
             {
                 e.Effect = DragDropEffects.Move; // если наводим на Борда Слотов в процессе DragDrop
@@ -430,16 +430,17 @@ namespace DMX512control
 
         private void dgvSlots_DragDrop(object sender, DragEventArgs e)
         {
-            var spaceId = e.Data.GetData(DataFormats.Text).ToString();
+            var spaceId = e.Data.GetData(DataFormats.Text) as string;
             if (!string.IsNullOrEmpty(spaceId))
             {
                 var clientPoint = dgvSlots.PointToClient(new Point(e.X, e.Y));
                 var info = dgvSlots.HitTest(clientPoint.X, clientPoint.Y);
                 // Maps screen coordinates to the slot cell under the pointer. That cell's number
-                // becomes the device's new address.
-                var cell = dgvSlots[info.ColumnIndex, info.RowIndex];
+                // becomes the device's new address. A drop on a header or on the empty area
+                // beside the cells has no slot and moves nothing.
+                var cell = info.RowIndex < 0 || info.ColumnIndex < 0 ? null : dgvSlots[info.ColumnIndex, info.RowIndex];
 
-                if (e.Effect == DragDropEffects.Move)
+                if (e.Effect == DragDropEffects.Move && cell != null)
                 {
                     clsDevice devMoved = null;  
                     devMoved = GetDevice(spaceId);
@@ -533,7 +534,16 @@ namespace DMX512control
             ProcessStartInfo ps = new ProcessStartInfo();
             ps.FileName = driverNameAndPath;
             p.StartInfo = ps;
-            p.Start();
+            // Without the script in the current folder there is nothing to start.
+            try
+            {
+                p.Start();
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                showErrorDialog("The driver install script couldn't be started: " + driverNameAndPath);
+            }
+            p.Dispose();
         }
 
         private void StatusBarFileName_Click(object sender, EventArgs e)
@@ -613,8 +623,11 @@ namespace DMX512control
                         this.slotArray[slot_offset] = (byte)slot_data;
                         writeFirstSerial(6, 1 + this.currentNumberOfDataSlots, this.slotArray);
                     }
-                    catch (ArgumentOutOfRangeException)
+                    catch (Exception ex) when (ex is ArgumentOutOfRangeException || ex is IndexOutOfRangeException)
                     {
+                        // An address whose four slots do not all fit in the frame (510 and up)
+                        // sends nothing, so the button keeps naming the same action.
+                        dataGridViewRDM.Rows[selected_device].Cells[e.ColumnIndex].Value = slot_data == 0x28 ? "ON" : "OFF";
                     }
                 }
             }

@@ -98,10 +98,15 @@ namespace DMX512control.Tests
         }
 
         [Fact]
-        public void Install_driver_starts_the_script_for_the_systems_bitness()
+        public void Install_driver_starts_the_script_for_the_systems_bitness_and_reports_one_that_is_not_there()
         {
             using (Session session = new Session(master: false))
             {
+                session.Start();
+                string shown = session.Dialogs(() => session.Click("installDriverToolStripMenuItem"), Session.Close);
+                Assert.Contains("The driver install script couldn't be started", shown);
+                session.Form.Close();
+
                 Directory.CreateDirectory("Driver");
                 foreach (string bits in new[] { "32", "64" })
                 {

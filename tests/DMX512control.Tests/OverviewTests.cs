@@ -17,6 +17,17 @@ namespace DMX512control.Tests
             return Slot(slots, slot).Style.BackColor;
         }
 
+        private static Point Centre(DataGridView slots, int column, int row)
+        {
+            Rectangle cell = slots.GetCellDisplayRectangle(column, row, false);
+            return slots.PointToScreen(new Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2));
+        }
+
+        private static void Drop(DataGridView slots, Point screen)
+        {
+            Session.Raise(slots, "OnDragDrop", new DragEventArgs(new DataObject(DataFormats.Text, "4C5400000002"), 0, screen.X, screen.Y, DragDropEffects.Move, DragDropEffects.Move));
+        }
+
         private static DataGridView Overview(Session session)
         {
             RdmTests.Discover(session);
@@ -72,12 +83,14 @@ namespace DMX512control.Tests
             {
                 session.Start();
                 DataGridView slots = Overview(session);
-                Rectangle cell = slots.GetCellDisplayRectangle(3, 1, false);
-                Point screen = slots.PointToScreen(new Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2));
+                // On a column header, and on the first slot of the other lamp: nothing moves.
+                Drop(slots, slots.PointToScreen(new Point(5, 5)));
+                Drop(slots, Centre(slots, 0, 0));
 
-                Session.Raise(slots, "OnDragDrop", new DragEventArgs(new DataObject(DataFormats.Text, "4C5400000002"), 0, screen.X, screen.Y, DragDropEffects.Move, DragDropEffects.Move));
+                Drop(slots, Centre(slots, 3, 1));
 
                 session.WaitLog("lamp 4C5400000002: address 9 -> 20");
+                Assert.DoesNotContain("address 9 -> 1\n", session.Master.Log);
                 Assert.Equal(Color.White, Colour(slots, 9));
                 Assert.Equal(Color.YellowGreen, Colour(slots, 20));
                 Assert.Equal(Color.YellowGreen, Colour(slots, 23));

@@ -97,7 +97,7 @@ namespace DMX512control.Tests
         }
 
         [Fact]
-        public void Address_edit_readdresses_the_lamp_and_one_inside_another_lamps_window_is_refused()
+        public void Address_edit_readdresses_the_lamp_and_one_inside_another_lamps_window_or_no_slot_number_is_refused()
         {
             using (Session session = new Session())
             {
@@ -112,6 +112,11 @@ namespace DMX512control.Tests
                 Assert.Equal("20", grid.Rows[right].Cells[1].Value.ToString());
                 EditCell(session, grid, 1, left, "22");
                 Assert.Equal("1", grid.Rows[left].Cells[1].Value.ToString());
+                foreach (string text in new[] { "abc", "600" })
+                {
+                    EditCell(session, grid, 1, left, text);
+                    Assert.Equal("1", grid.Rows[left].Cells[1].Value.ToString());
+                }
                 Session.Pump(() => false, 300);
                 Assert.DoesNotContain("address 20 -> 2", session.Master.Log);
                 Assert.DoesNotContain("address 1 -> 22", session.Master.Log);
@@ -151,6 +156,12 @@ namespace DMX512control.Tests
                 foreach (int slot in new[] { 9, 10, 11, 12 }) session.WaitLog("level slot " + slot + ": 40 -> 0");
                 Assert.Equal("ON", grid.Rows[row].Cells[7].Value);
                 Assert.DoesNotContain("level slot 13:", session.Master.Log);
+
+                // At 510 the lamp's four slots run past the frame: nothing is sent.
+                EditCell(session, grid, 1, row, "510");
+                session.WaitLog("lamp 4C5400000002: address 9 -> 510");
+                Session.Raise(grid, "OnCellContentClick", new DataGridViewCellEventArgs(7, row));
+                Assert.Equal("ON", grid.Rows[row].Cells[7].Value);
             }
         }
     }
