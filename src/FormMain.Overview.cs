@@ -161,8 +161,7 @@ namespace DMX512control
             if (device != null)
             {
                 var tip = "";
-                var cell =
-                    (DataGridViewTextBoxCell)dgvDevices.Rows[e.RowIndex].Cells["Device"];
+                var cell = dgvDevices.Rows[e.RowIndex].Cells["Device"];
                 tip = device.Label;
                 tip = tip + System.Environment.NewLine + "Slots: ";
                 foreach (var slot in device.Slots)
@@ -205,8 +204,7 @@ namespace DMX512control
             if (slotNumber > 0)
             {
                 var tip = "";
-                var cell =
-                    (DataGridViewTextBoxCell)dgvSlots.Rows[row].Cells[col];
+                var cell = dgvSlots.Rows[row].Cells[col];
                 var dList = FindDevicesInSlot(slotNumber);
                 if (dList == null || dList.Count == 0)
                 {
@@ -245,8 +243,7 @@ namespace DMX512control
             var slotNumber = Convert.ToInt32(cellData);
             if (slotNumber > 0)
             {
-                var cell =
-                    (DataGridViewTextBoxCell)dgvSlots.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                var cell = dgvSlots.Rows[e.RowIndex].Cells[e.ColumnIndex];
                 var devList = FindDevicesInSlot(slotNumber);
                 if (devList == null || devList.Count == 0)
                 {

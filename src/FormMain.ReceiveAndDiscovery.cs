@@ -147,12 +147,12 @@ namespace DMX512control
                         // This is a full RDM discovery response (command class 0x11) rather than a
                         // raw discovery answer. The check on parameter 0x0002 with response type 0
                         // below accepts only a mute acknowledgement.
-                        if ((byte)0xcc == msg[4] &&	// RDM start code
-                        (byte)0x01 == msg[5] &&	// sub-start code
-                        (byte)0x11 == msg[24] && // RDM Command Class is 0x11
+                        if (0xcc == msg[4] &&	// RDM start code
+                        0x01 == msg[5] &&	// sub-start code
+                        0x11 == msg[24] && // RDM Command Class is 0x11
                         length >= 27) // 24 + checksum
                         {
-                            if ((byte)0x00 == msg[25] && (byte)0x02 == msg[26] && (byte)0x00 == msg[20] && (byte)0x02 == msg[27])
+                            if (0x00 == msg[25] && 0x02 == msg[26] && 0x00 == msg[20] && 0x02 == msg[27])
                             {
                                 // one and only one device responding
                                 ulong new_rdm_uid = 0;
@@ -215,7 +215,7 @@ namespace DMX512control
                             for (int n = 0; (n < length); n++)
                             {
                                 // look for RDM preamble
-                                if ((byte)0xaa == msg[4 + n])
+                                if (0xaa == msg[4 + n])
                                 {
                                     // A discovery reply carries 16 encoded bytes after the
                                     // preamble byte: a UID of 6 bytes and a checksum of 2 bytes,
@@ -278,7 +278,7 @@ namespace DMX512control
                     }
                     else
                     {
-                        if ((byte)0x00 == msg[4])
+                        if (0x00 == msg[4])
                         {
                             // For a DMX packet (start code 0), slots 1..N come from msg[5..], so
                             // slotArray is indexed from 1.
@@ -286,11 +286,11 @@ namespace DMX512control
                             textBoxNrOfSlots.Text = currentNumberOfDataSlots.ToString();
                             for (int n = 1; n <= currentNumberOfDataSlots; n++)
                             {
-                                slotArray[n] = msg[(int)4 + n];
+                                slotArray[n] = msg[4 + n];
                             }
                             updateOverview(0);
                         }
-                        else if ((byte)0x17 == msg[4])
+                        else if (0x17 == msg[4])
                         {
                             // msg type 0x17
                             tmpText = "";
@@ -303,8 +303,8 @@ namespace DMX512control
                                 tmpText += (char)msg[7 + msgCounter];
                             }
                         }
-                        else if ((byte)0xcc == msg[4] &&	// RDM start code
-                            (byte)0x01 == msg[5])	// sub-start code
+                        else if (0xcc == msg[4] &&	// RDM start code
+                            0x01 == msg[5])	// sub-start code
                         {
                             // msg type 0xcc
                             if (MenuItemSetupMonitoring.Checked)
@@ -317,9 +317,9 @@ namespace DMX512control
                                     // This is a DEVICE_INFO response (0x0060) with parameter data
                                     // length 0x13. The address is taken big-endian from
                                     // msg[42..43] and the footprint from msg[39].
-                                    if ((byte)0x00 == msg[25] &&
-                                        (byte)0x60 == msg[26] && length == 45 && (byte)0x00 == msg[20] &&
-                                        (byte)0x13 == msg[27])
+                                    if (0x00 == msg[25] &&
+                                        0x60 == msg[26] && length == 45 && 0x00 == msg[20] &&
+                                        0x13 == msg[27])
                                     {
                                         ulong theUid = 0;
                                         theUid |= msg[13]; theUid <<= 8;
@@ -365,12 +365,12 @@ namespace DMX512control
                                             }
                                         }
                                     }
-                                    else if ((byte)0x00 == msg[25] &&
-                                        (byte)0x82 == msg[26])
+                                    else if (0x00 == msg[25] &&
+                                        0x82 == msg[26])
                                     {
                                         // 0x0082 is DEVICE_LABEL. msg[27] gives the label length,
                                         // and the label bytes follow from msg[28].
-                                        if (length > 27 && (byte)0x00 == msg[20] && msg[27] > 0)
+                                        if (length > 27 && 0x00 == msg[20] && msg[27] > 0)
                                         {
                                             ulong theUid = 0;
                                             theUid |= msg[13]; theUid <<= 8;
@@ -403,10 +403,10 @@ namespace DMX512control
                                             }
                                         }
                                     }
-                                    else if ((byte)0x00 == msg[25] &&
-                                        (byte)0xc0 == msg[26])
+                                    else if (0x00 == msg[25] &&
+                                        0xc0 == msg[26])
                                     {
-                                        if (length >= 26 && (byte)0x00 == msg[20] && msg[27] > 0)
+                                        if (length >= 26 && 0x00 == msg[20] && msg[27] > 0)
                                         {
                                             ulong theUid = 0;
                                             theUid |= msg[13]; theUid <<= 8;
@@ -451,7 +451,7 @@ namespace DMX512control
                 case 10:
                     // The four unique-ID bytes of the interface are accepted only when the payload
                     // is exactly 4 bytes.
-                    if (length == (4))
+                    if (length == 4)
                     {
                         widget_unique_id[0] = msg[3];
                         widget_unique_id[1] = msg[4];
@@ -462,7 +462,7 @@ namespace DMX512control
                 case 97:
                     for (msgCounter = 0; msgCounter < length; msgCounter++)
                     {
-                        char tmp = (char)msg[(int)3 + msgCounter];
+                        char tmp = (char)msg[3 + msgCounter];
                         tmpText += tmp;
                     }
                     controlAddText(tmpText);

@@ -15,8 +15,8 @@ namespace DMX512control
 			{
 				if(textBoxValue4.TextLength > 0)
 				{
-					slot = (int)Int32.Parse(numericUpDown4.Text);
-					value = (int)Int32.Parse(textBoxValue4.Text);
+					slot = Int32.Parse(numericUpDown4.Text);
+					value = Int32.Parse(textBoxValue4.Text);
 					// A typed level is taken only if it lies in 0..255, differs from the stored
 					// level, and the line is not only being watched. Otherwise nothing is stored
 					// and the box is reset below. Example: 300 or any value while monitoring
@@ -54,8 +54,8 @@ namespace DMX512control
 			{
 				if(textBoxValue5.TextLength > 0)
 				{
-					slot = (int)Int32.Parse(numericUpDown5.Text);
-					value = (int)Int32.Parse(textBoxValue5.Text);
+					slot = Int32.Parse(numericUpDown5.Text);
+					value = Int32.Parse(textBoxValue5.Text);
 					// Same acceptance rule as slider 4: in range, changed, and not monitoring.
 					if((value >= 0) && (value <= 255) && ((byte)value != slotArray[slot]) && (MenuItemSetupMonitoring.Checked == false))
 					{
@@ -83,8 +83,8 @@ namespace DMX512control
 			{
 				if(textBoxValue6.TextLength > 0)
 				{
-					slot = (int)Int32.Parse(numericUpDown6.Text);
-					value = (int)Int32.Parse(textBoxValue6.Text);
+					slot = Int32.Parse(numericUpDown6.Text);
+					value = Int32.Parse(textBoxValue6.Text);
 					// Same acceptance rule as slider 4.
 					if((value >= 0) && (value <= 255) && ((byte)value != slotArray[slot]) && (MenuItemSetupMonitoring.Checked == false))
 					{
@@ -111,8 +111,8 @@ namespace DMX512control
 			{
 				if(textBoxValue7.TextLength > 0)
 				{
-					slot = (int)Int32.Parse(numericUpDown7.Text);
-					value = (int)Int32.Parse(textBoxValue7.Text);
+					slot = Int32.Parse(numericUpDown7.Text);
+					value = Int32.Parse(textBoxValue7.Text);
 					// Same acceptance rule as slider 4.
 					if((value >= 0) && (value <= 255) && ((byte)value != slotArray[slot]) && (MenuItemSetupMonitoring.Checked == false))
 					{
@@ -138,8 +138,8 @@ namespace DMX512control
 			{
 				if(textBoxValue8.TextLength > 0)
 				{
-					slot = (int)Int32.Parse(numericUpDown8.Text);
-					value = (int)Int32.Parse(textBoxValue8.Text);
+					slot = Int32.Parse(numericUpDown8.Text);
+					value = Int32.Parse(textBoxValue8.Text);
 					// Same acceptance rule as slider 4.
 					if((value >= 0) && (value <= 255) && ((byte)value != slotArray[slot]) && (MenuItemSetupMonitoring.Checked == false))
 					{
@@ -165,8 +165,8 @@ namespace DMX512control
 			{
 				if(textBoxValue9.TextLength > 0)
 				{
-					slot = (int)Int32.Parse(numericUpDown9.Text);
-					value = (int)Int32.Parse(textBoxValue9.Text);
+					slot = Int32.Parse(numericUpDown9.Text);
+					value = Int32.Parse(textBoxValue9.Text);
 					// Same acceptance rule as slider 4.
 					if((value >= 0) && (value <= 255) && ((byte)value != slotArray[slot]) && (MenuItemSetupMonitoring.Checked == false))
 					{
@@ -192,8 +192,8 @@ namespace DMX512control
 			{
 				if(textBoxValue10.TextLength > 0)
 				{
-					slot = (int)Int32.Parse(numericUpDown10.Text);
-					value = (int)Int32.Parse(textBoxValue10.Text);
+					slot = Int32.Parse(numericUpDown10.Text);
+					value = Int32.Parse(textBoxValue10.Text);
 					// Same acceptance rule as slider 4.
 					if((value >= 0) && (value <= 255) && ((byte)value != slotArray[slot]) && (MenuItemSetupMonitoring.Checked == false))
 					{
@@ -219,8 +219,8 @@ namespace DMX512control
 			{
 				if(textBoxValue11.TextLength > 0)
 				{
-					slot = (int)Int32.Parse(numericUpDown11.Text);
-					value = (int)Int32.Parse(textBoxValue11.Text);
+					slot = Int32.Parse(numericUpDown11.Text);
+					value = Int32.Parse(textBoxValue11.Text);
 					// Same acceptance rule as slider 4.
 					if((value >= 0) && (value <= 255) && ((byte)value != slotArray[slot]) && (MenuItemSetupMonitoring.Checked == false))
 					{
@@ -246,8 +246,8 @@ namespace DMX512control
 			{
 				if(textBoxValue12.TextLength > 0)
 				{
-					slot = (int)Int32.Parse(numericUpDown12.Text);
-					value = (int)Int32.Parse(textBoxValue12.Text);
+					slot = Int32.Parse(numericUpDown12.Text);
+					value = Int32.Parse(textBoxValue12.Text);
 					// Same acceptance rule as slider 4.
 					if((value >= 0) && (value <= 255) && ((byte)value != slotArray[slot]) && (MenuItemSetupMonitoring.Checked == false))
 					{
@@ -268,84 +268,84 @@ namespace DMX512control
 		{
 			// On leaving the box, half-typed text that was never confirmed with Return is replaced
 			// by the level stored for the channel shown.
-			int slot = (int)Int32.Parse(numericUpDown1.Text);
+			int slot = Int32.Parse(numericUpDown1.Text);
 		
 			textBoxValue1.Text = slotArray[slot].ToString();
 		}
 
 		private void textBoxValue2_Leave(object sender, EventArgs e)
 		{
-			int slot = (int)Int32.Parse(numericUpDown2.Text);
+			int slot = Int32.Parse(numericUpDown2.Text);
 		
 			textBoxValue2.Text = slotArray[slot].ToString();
 		}
 		
 		private void textBoxValue3_Leave(object sender, EventArgs e)
 		{
-			int slot = (int)Int32.Parse(numericUpDown3.Text);
+			int slot = Int32.Parse(numericUpDown3.Text);
 		
 			textBoxValue3.Text = slotArray[slot].ToString();
 		}
 		
 		private void textBoxValue4_Leave(object sender, EventArgs e)
 		{
-			int slot = (int)Int32.Parse(numericUpDown4.Text);
+			int slot = Int32.Parse(numericUpDown4.Text);
 		
 			textBoxValue4.Text = slotArray[slot].ToString();
 		}
 
 		private void textBoxValue5_Leave(object sender, EventArgs e)
 		{
-			int slot = (int)Int32.Parse(numericUpDown5.Text);
+			int slot = Int32.Parse(numericUpDown5.Text);
 		
 			textBoxValue5.Text = slotArray[slot].ToString();
 		}
 		
 		private void textBoxValue6_Leave(object sender, EventArgs e)
 		{
-			int slot = (int)Int32.Parse(numericUpDown6.Text);
+			int slot = Int32.Parse(numericUpDown6.Text);
 		
 			textBoxValue6.Text = slotArray[slot].ToString();
 		}
 		
 		private void textBoxValue7_Leave(object sender, EventArgs e)
 		{
-			int slot = (int)Int32.Parse(numericUpDown7.Text);
+			int slot = Int32.Parse(numericUpDown7.Text);
 		
 			textBoxValue7.Text = slotArray[slot].ToString();
 		}
 		
 		private void textBoxValue8_Leave(object sender, EventArgs e)
 		{
-			int slot = (int)Int32.Parse(numericUpDown8.Text);
+			int slot = Int32.Parse(numericUpDown8.Text);
 		
 			textBoxValue8.Text = slotArray[slot].ToString();
 		}
 		
 		private void textBoxValue9_Leave(object sender, EventArgs e)
 		{
-			int slot = (int)Int32.Parse(numericUpDown9.Text);
+			int slot = Int32.Parse(numericUpDown9.Text);
 		
 			textBoxValue9.Text = slotArray[slot].ToString();
 		}
 		
 		private void textBoxValue10_Leave(object sender, EventArgs e)
 		{
-			int slot = (int)Int32.Parse(numericUpDown10.Text);
+			int slot = Int32.Parse(numericUpDown10.Text);
 		
 			textBoxValue10.Text = slotArray[slot].ToString();
 		}
 		
 		private void textBoxValue11_Leave(object sender, EventArgs e)
 		{
-			int slot = (int)Int32.Parse(numericUpDown11.Text);
+			int slot = Int32.Parse(numericUpDown11.Text);
 		
 			textBoxValue11.Text = slotArray[slot].ToString();
 		}
 		
 		private void textBoxValue12_Leave(object sender, EventArgs e)
 		{
-			int slot = (int)Int32.Parse(numericUpDown12.Text);
+			int slot = Int32.Parse(numericUpDown12.Text);
 		
 			textBoxValue12.Text = slotArray[slot].ToString();
 		}
@@ -356,7 +356,7 @@ namespace DMX512control
 		/// </summary>
 		private void vScrollBar1_KeyDown(object sender, KeyEventArgs e)
 		{
-			int slot = (int)Int32.Parse(numericUpDown1.Text);
+			int slot = Int32.Parse(numericUpDown1.Text);
 
 			if(MenuItemSetupMonitoring.Checked == false)
 			{
@@ -372,7 +372,7 @@ namespace DMX512control
 		
 		private void vScrollBar2_KeyDown(object sender, KeyEventArgs e)
 		{
-			int slot = (int)Int32.Parse(numericUpDown2.Text);
+			int slot = Int32.Parse(numericUpDown2.Text);
 
 			if(MenuItemSetupMonitoring.Checked == false)
 			{
@@ -385,7 +385,7 @@ namespace DMX512control
 		
 		private void vScrollBar3_KeyDown(object sender, KeyEventArgs e)
 		{
-			int slot = (int)Int32.Parse(numericUpDown3.Text);
+			int slot = Int32.Parse(numericUpDown3.Text);
 
 			if(MenuItemSetupMonitoring.Checked == false)
 			{
@@ -398,7 +398,7 @@ namespace DMX512control
 		
 		private void vScrollBar4_KeyDown(object sender, KeyEventArgs e)
 		{
-			int slot = (int)Int32.Parse(numericUpDown4.Text);
+			int slot = Int32.Parse(numericUpDown4.Text);
 
 			if(MenuItemSetupMonitoring.Checked == false)
 			{
@@ -412,7 +412,7 @@ namespace DMX512control
 		
 		private void vScrollBar5_KeyDown(object sender, KeyEventArgs e)
 		{
-			int slot = (int)Int32.Parse(numericUpDown5.Text);
+			int slot = Int32.Parse(numericUpDown5.Text);
 
 			if(MenuItemSetupMonitoring.Checked == false)
 			{
@@ -425,7 +425,7 @@ namespace DMX512control
 		
 		private void vScrollBar6_KeyDown(object sender, KeyEventArgs e)
 		{
-			int slot = (int)Int32.Parse(numericUpDown6.Text);
+			int slot = Int32.Parse(numericUpDown6.Text);
 
 			if(MenuItemSetupMonitoring.Checked == false)
 			{
@@ -438,7 +438,7 @@ namespace DMX512control
 		
 		private void vScrollBar7_KeyDown(object sender, KeyEventArgs e)
 		{
-			int slot = (int)Int32.Parse(numericUpDown7.Text);
+			int slot = Int32.Parse(numericUpDown7.Text);
 
 			if(MenuItemSetupMonitoring.Checked == false)
 			{
@@ -451,7 +451,7 @@ namespace DMX512control
 		
 		private void vScrollBar8_KeyDown(object sender, KeyEventArgs e)
 		{
-			int slot = (int)Int32.Parse(numericUpDown8.Text);
+			int slot = Int32.Parse(numericUpDown8.Text);
 
 			if(MenuItemSetupMonitoring.Checked == false)
 			{
@@ -463,7 +463,7 @@ namespace DMX512control
 		}
 		private void vScrollBar9_KeyDown(object sender, KeyEventArgs e)
 		{
-			int slot = (int)Int32.Parse(numericUpDown9.Text);
+			int slot = Int32.Parse(numericUpDown9.Text);
 
 			if(MenuItemSetupMonitoring.Checked == false)
 			{
@@ -475,7 +475,7 @@ namespace DMX512control
 		}
 		private void vScrollBar10_KeyDown(object sender, KeyEventArgs e)
 		{
-			int slot = (int)Int32.Parse(numericUpDown10.Text);
+			int slot = Int32.Parse(numericUpDown10.Text);
 
 			if(MenuItemSetupMonitoring.Checked == false)
 			{
@@ -488,7 +488,7 @@ namespace DMX512control
 		
 		private void vScrollBar11_KeyDown(object sender, KeyEventArgs e)
 		{
-			int slot = (int)Int32.Parse(numericUpDown11.Text);
+			int slot = Int32.Parse(numericUpDown11.Text);
 
 			if(MenuItemSetupMonitoring.Checked == false)
 			{
@@ -501,7 +501,7 @@ namespace DMX512control
 		
 		private void vScrollBar12_KeyDown(object sender, KeyEventArgs e)
 		{
-			int slot = (int)Int32.Parse(numericUpDown12.Text);
+			int slot = Int32.Parse(numericUpDown12.Text);
 
 			if(MenuItemSetupMonitoring.Checked == false)
 			{
@@ -518,7 +518,7 @@ namespace DMX512control
 		/// </summary>
 		private void vScrollBar1_Scroll(object sender, ScrollEventArgs e)
 		{
-			int slot = (int)Int32.Parse(numericUpDown1.Text);
+			int slot = Int32.Parse(numericUpDown1.Text);
 
 			if(MenuItemSetupMonitoring.Checked == false)
 			{
@@ -537,7 +537,7 @@ namespace DMX512control
 		
 		private void vScrollBar2_Scroll(object sender, ScrollEventArgs e)
 		{
-			int slot = (int)Int32.Parse(numericUpDown2.Text);
+			int slot = Int32.Parse(numericUpDown2.Text);
 
 			if(MenuItemSetupMonitoring.Checked == false)
 			{
@@ -553,7 +553,7 @@ namespace DMX512control
 		
 		private void vScrollBar3_Scroll(object sender, ScrollEventArgs e)
 		{
-			int slot = (int)Int32.Parse(numericUpDown3.Text);
+			int slot = Int32.Parse(numericUpDown3.Text);
 
 			if(MenuItemSetupMonitoring.Checked == false)
 			{
@@ -568,7 +568,7 @@ namespace DMX512control
 		
 		private void vScrollBar4_Scroll(object sender, ScrollEventArgs e)
 		{
-			int slot = (int)Int32.Parse(numericUpDown4.Text);
+			int slot = Int32.Parse(numericUpDown4.Text);
 
 			if(MenuItemSetupMonitoring.Checked == false)
 			{
@@ -583,7 +583,7 @@ namespace DMX512control
 		
 		private void vScrollBar5_Scroll(object sender, ScrollEventArgs e)
 		{
-			int slot = (int)Int32.Parse(numericUpDown5.Text);
+			int slot = Int32.Parse(numericUpDown5.Text);
 
 			if(MenuItemSetupMonitoring.Checked == false)
 			{
@@ -598,7 +598,7 @@ namespace DMX512control
 		
 		private void vScrollBar6_Scroll(object sender, ScrollEventArgs e)
 		{
-			int slot = (int)Int32.Parse(numericUpDown6.Text);
+			int slot = Int32.Parse(numericUpDown6.Text);
 
 			if(MenuItemSetupMonitoring.Checked == false)
 			{
@@ -613,7 +613,7 @@ namespace DMX512control
 		
 		private void vScrollBar7_Scroll(object sender, ScrollEventArgs e)
 		{
-			int slot = (int)Int32.Parse(numericUpDown7.Text);
+			int slot = Int32.Parse(numericUpDown7.Text);
 
 			if(MenuItemSetupMonitoring.Checked == false)
 			{
@@ -628,7 +628,7 @@ namespace DMX512control
 		
 		private void vScrollBar8_Scroll(object sender, ScrollEventArgs e)
 		{
-			int slot = (int)Int32.Parse(numericUpDown8.Text);
+			int slot = Int32.Parse(numericUpDown8.Text);
 
 			if(MenuItemSetupMonitoring.Checked == false)
 			{
@@ -643,7 +643,7 @@ namespace DMX512control
 		
 		private void vScrollBar9_Scroll(object sender, ScrollEventArgs e)
 		{
-			int slot = (int)Int32.Parse(numericUpDown9.Text);
+			int slot = Int32.Parse(numericUpDown9.Text);
 
 			if(MenuItemSetupMonitoring.Checked == false)
 			{
@@ -658,7 +658,7 @@ namespace DMX512control
 		
 		private void vScrollBar10_Scroll(object sender, ScrollEventArgs e)
 		{
-			int slot = (int)Int32.Parse(numericUpDown10.Text);
+			int slot = Int32.Parse(numericUpDown10.Text);
 
 			if(MenuItemSetupMonitoring.Checked == false)
 			{
@@ -673,7 +673,7 @@ namespace DMX512control
 		
 		private void vScrollBar11_Scroll(object sender, ScrollEventArgs e)
 		{
-			int slot = (int)Int32.Parse(numericUpDown11.Text);
+			int slot = Int32.Parse(numericUpDown11.Text);
 
 			if(MenuItemSetupMonitoring.Checked == false)
 			{
@@ -688,7 +688,7 @@ namespace DMX512control
 		
 		private void vScrollBar12_Scroll(object sender, ScrollEventArgs e)
 		{
-			int slot = (int)Int32.Parse(numericUpDown12.Text);
+			int slot = Int32.Parse(numericUpDown12.Text);
 
 			if(MenuItemSetupMonitoring.Checked == false)
 			{
@@ -712,7 +712,7 @@ namespace DMX512control
 			textBoxSlotName.Text = "";
 			if(numericUpDown1.Text != "")
 			{
-				slot = (int)Int32.Parse(numericUpDown1.Text);
+				slot = Int32.Parse(numericUpDown1.Text);
 				// The channel is kept in 1..501 so the window of twelve channels ends at 512 at
 				// most. Example: 501 + 11 = 512.
 				if(slot < 1)
@@ -764,7 +764,7 @@ namespace DMX512control
 			textBoxSlotName.Text = "";
 			if(numericUpDown2.Text != "")
 			{
-				slot = (int)Int32.Parse(numericUpDown2.Text);
+				slot = Int32.Parse(numericUpDown2.Text);
 				// slotArray is indexed by the channel number itself, so channels count from 1.
 				textBoxValue2.Text = slotArray[slot].ToString();
 				vScrollBar2.Value = 255 - slotArray[slot];
@@ -780,7 +780,7 @@ namespace DMX512control
 			textBoxSlotName.Text = "";
 			if(numericUpDown3.Text != "")
 			{
-				slot = (int)Int32.Parse(numericUpDown3.Text);
+				slot = Int32.Parse(numericUpDown3.Text);
 				textBoxValue3.Text = slotArray[slot].ToString();
 				vScrollBar3.Value = 255 - slotArray[slot];
 				updateSlotName(slot);
@@ -795,7 +795,7 @@ namespace DMX512control
 			textBoxSlotName.Text = "";
 			if(numericUpDown4.Text != "")
 			{
-				slot = (int)Int32.Parse(numericUpDown4.Text);
+				slot = Int32.Parse(numericUpDown4.Text);
 				textBoxValue4.Text = slotArray[slot].ToString();
 				vScrollBar4.Value = 255 - slotArray[slot];
 				updateSlotName(slot);
@@ -810,7 +810,7 @@ namespace DMX512control
 			textBoxSlotName.Text = "";
 			if(numericUpDown5.Text != "")
 			{
-				slot = (int)Int32.Parse(numericUpDown5.Text);
+				slot = Int32.Parse(numericUpDown5.Text);
 				textBoxValue5.Text = slotArray[slot].ToString();
 				vScrollBar5.Value = 255 - slotArray[slot];
 				updateSlotName(slot);
@@ -825,7 +825,7 @@ namespace DMX512control
 			textBoxSlotName.Text = "";
 			if(numericUpDown6.Text != "")
 			{
-				slot = (int)Int32.Parse(numericUpDown6.Text);
+				slot = Int32.Parse(numericUpDown6.Text);
 				textBoxValue6.Text = slotArray[slot].ToString();
 				vScrollBar6.Value = 255 - slotArray[slot];
 				updateSlotName(slot);
@@ -840,7 +840,7 @@ namespace DMX512control
 			textBoxSlotName.Text = "";
 			if(numericUpDown7.Text != "")
 			{
-				slot = (int)Int32.Parse(numericUpDown7.Text);
+				slot = Int32.Parse(numericUpDown7.Text);
 				textBoxValue7.Text = slotArray[slot].ToString();
 				vScrollBar7.Value = 255 - slotArray[slot];
 				updateSlotName(slot);
@@ -855,7 +855,7 @@ namespace DMX512control
 			textBoxSlotName.Text = "";
 			if(numericUpDown8.Text != "")
 			{
-				slot = (int)Int32.Parse(numericUpDown8.Text);
+				slot = Int32.Parse(numericUpDown8.Text);
 				textBoxValue8.Text = slotArray[slot].ToString();
 				vScrollBar8.Value = 255 - slotArray[slot];
 				updateSlotName(slot);
@@ -869,7 +869,7 @@ namespace DMX512control
 			textBoxSlotName.Text = "";
 			if(numericUpDown9.Text != "")
 			{
-				slot = (int)Int32.Parse(numericUpDown9.Text);
+				slot = Int32.Parse(numericUpDown9.Text);
 				textBoxValue9.Text = slotArray[slot].ToString();
 				vScrollBar9.Value = 255 - slotArray[slot];
 				updateSlotName(slot);
@@ -883,7 +883,7 @@ namespace DMX512control
 			textBoxSlotName.Text = "";
 			if(numericUpDown10.Text != "")
 			{
-				slot = (int)Int32.Parse(numericUpDown10.Text);
+				slot = Int32.Parse(numericUpDown10.Text);
 				textBoxValue10.Text = slotArray[slot].ToString();
 				vScrollBar10.Value = 255 - slotArray[slot];
 				updateSlotName(slot);
@@ -898,7 +898,7 @@ namespace DMX512control
 			textBoxSlotName.Text = "";
 			if(numericUpDown11.Text != "")
 			{
-				slot = (int)Int32.Parse(numericUpDown11.Text);
+				slot = Int32.Parse(numericUpDown11.Text);
 				textBoxValue11.Text = slotArray[slot].ToString();
 				vScrollBar11.Value = 255 - slotArray[slot];
 				updateSlotName(slot);
@@ -913,7 +913,7 @@ namespace DMX512control
 			textBoxSlotName.Text = "";
 			if(numericUpDown12.Text != "")
 			{
-				slot = (int)Int32.Parse(numericUpDown12.Text);
+				slot = Int32.Parse(numericUpDown12.Text);
 				textBoxValue12.Text = slotArray[slot].ToString();
 				vScrollBar12.Value = 255 - slotArray[slot];
 				updateSlotName(slot);
@@ -935,7 +935,7 @@ namespace DMX512control
 			{
 				if(numericUpDown1.Text != "")
 				{
-					slot = (int)Int32.Parse(numericUpDown1.Text);
+					slot = Int32.Parse(numericUpDown1.Text);
 					// Same clamp as on click: 1..501, so that channel + 11 never passes 512.
 					if(slot < 1)
 					{
@@ -968,7 +968,7 @@ namespace DMX512control
 			{
 				if(numericUpDown2.Text != "")
 				{
-					slot = (int)Int32.Parse(numericUpDown2.Text);
+					slot = Int32.Parse(numericUpDown2.Text);
 					// A channel outside 1..512 is replaced by this slider's place in the window.
 					// Example: with the window at 100, slider 2 falls back to 101.
 					if((slot < 1)||(slot > 512))
@@ -995,7 +995,7 @@ namespace DMX512control
 			{
 				if(numericUpDown3.Text != "")
 				{
-					slot = (int)Int32.Parse(numericUpDown3.Text);
+					slot = Int32.Parse(numericUpDown3.Text);
 					if((slot < 1)||(slot > 512))
 					{
 						// Slider 3 falls back to firstSlidebarSlot + 2.
@@ -1018,7 +1018,7 @@ namespace DMX512control
 			{
 				if(numericUpDown4.Text != "")
 				{
-					slot = (int)Int32.Parse(numericUpDown4.Text);
+					slot = Int32.Parse(numericUpDown4.Text);
 					if((slot < 1)||(slot > 512))
 					{
 						// Slider 4 falls back to firstSlidebarSlot + 3.
@@ -1041,7 +1041,7 @@ namespace DMX512control
 			{
 				if(numericUpDown5.Text != "")
 				{
-					slot = (int)Int32.Parse(numericUpDown5.Text);
+					slot = Int32.Parse(numericUpDown5.Text);
 					if((slot < 1)||(slot > 512))
 					{
 						// Slider 5 falls back to firstSlidebarSlot + 4.
@@ -1064,7 +1064,7 @@ namespace DMX512control
 			{
 				if(numericUpDown6.Text != "")
 				{
-					slot = (int)Int32.Parse(numericUpDown6.Text);
+					slot = Int32.Parse(numericUpDown6.Text);
 					if((slot < 1)||(slot > 512))
 					{
 						// Slider 6 falls back to firstSlidebarSlot + 5.
@@ -1087,7 +1087,7 @@ namespace DMX512control
 			{
 				if(numericUpDown7.Text != "")
 				{
-					slot = (int)Int32.Parse(numericUpDown7.Text);
+					slot = Int32.Parse(numericUpDown7.Text);
 					if((slot < 1)||(slot > 512))
 					{
 						// Slider 7 falls back to firstSlidebarSlot + 6.
@@ -1110,7 +1110,7 @@ namespace DMX512control
 			{
 				if(numericUpDown8.Text != "")
 				{
-					slot = (int)Int32.Parse(numericUpDown8.Text);
+					slot = Int32.Parse(numericUpDown8.Text);
 					if((slot < 1)||(slot > 512))
 					{
 						// Slider 8 falls back to firstSlidebarSlot + 7.
@@ -1133,7 +1133,7 @@ namespace DMX512control
 			{
 				if(numericUpDown9.Text != "")
 				{
-					slot = (int)Int32.Parse(numericUpDown9.Text);
+					slot = Int32.Parse(numericUpDown9.Text);
 					if((slot < 1)||(slot > 512))
 					{
 						// Slider 9 falls back to firstSlidebarSlot + 8. With the window clamped at

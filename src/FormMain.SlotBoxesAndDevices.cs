@@ -845,7 +845,7 @@ namespace DMX512control
                     if (TestAdd)
                     {
 
-                        dataGridViewRDM.Rows[indexnow].Cells[1].Value = new_address.ToString();
+                        dataGridViewRDM.Rows[indexnow].Cells[1].Value = new_address;
                         updateRDM();
                         uid_corrente = dataGridViewRDM.Rows[indexnow].Cells[0].Value.ToString();
                         uid_corrente2 = dataGridViewRDM.Rows[indexnow].Cells[3].Value.ToString();
@@ -912,7 +912,7 @@ namespace DMX512control
                 {
                     int addr = Convert.ToInt32(dataGridViewRDM.Rows[indexnow1].Cells[1].Value.ToString());
 
-                    if (Convert.ToInt32(address) == Convert.ToInt32(addr)) return false;
+                    if (address == addr) return false;
                 }
             }
             return true;
