@@ -262,7 +262,7 @@ namespace DMX512control
             _frmToolTip.NascondiToolTip();
         }
 
-        private void FillDefaulfSlotsGrid()
+        private void FillDefaultSlotsGrid()
         {
             for (var i = 1; i <= 16; i++)
             {
@@ -418,8 +418,8 @@ namespace DMX512control
         {
             // Any non-empty text payload enables Move, so the id is only checked against the
             // device list at drop time. Data that is not text (files, say) enables nothing.
-            var spaceId = e.Data.GetData(DataFormats.Text) as string;
-            if (!string.IsNullOrEmpty(spaceId))
+            var deviceId = e.Data.GetData(DataFormats.Text) as string;
+            if (!string.IsNullOrEmpty(deviceId))
             {
                 e.Effect = DragDropEffects.Move; // если наводим на Борда Слотов в процессе DragDrop
             }
@@ -427,8 +427,8 @@ namespace DMX512control
 
         private void dgvSlots_DragDrop(object sender, DragEventArgs e)
         {
-            var spaceId = e.Data.GetData(DataFormats.Text) as string;
-            if (!string.IsNullOrEmpty(spaceId))
+            var deviceId = e.Data.GetData(DataFormats.Text) as string;
+            if (!string.IsNullOrEmpty(deviceId))
             {
                 var clientPoint = dgvSlots.PointToClient(new Point(e.X, e.Y));
                 var info = dgvSlots.HitTest(clientPoint.X, clientPoint.Y);
@@ -440,7 +440,7 @@ namespace DMX512control
                 if (e.Effect == DragDropEffects.Move && cell != null)
                 {
                     clsDevice devMoved = null;  
-                    devMoved = GetDevice(spaceId);
+                    devMoved = GetDevice(deviceId);
                     if (devMoved != null)
                     {
                         string cellData;

@@ -610,80 +610,80 @@ namespace DMX512control
         {
             // Each slider reads its slot number back from its numericUpDown text. An empty text
             // skips that slider.
-            int radio_state;
+            int slot;
             if (numericUpDown1.Text.Length > 0)
             {
-                radio_state = int.Parse(numericUpDown1.Text);
-                textBoxValue1.Text = slotArray[radio_state].ToString();
+                slot = int.Parse(numericUpDown1.Text);
+                textBoxValue1.Text = slotArray[slot].ToString();
                 // The scroll bar is inverted so that a higher value sits higher on screen.
                 // Example: value 200 sets the scroll bar to 55, and 0 sets it to 255.
-                vScrollBar1.Value = 255 - slotArray[radio_state];
+                vScrollBar1.Value = 255 - slotArray[slot];
             }
             if (numericUpDown2.Text.Length > 0)
             {
-                radio_state = int.Parse(numericUpDown2.Text);
-                textBoxValue2.Text = slotArray[radio_state].ToString();
-                vScrollBar2.Value = 255 - slotArray[radio_state];
+                slot = int.Parse(numericUpDown2.Text);
+                textBoxValue2.Text = slotArray[slot].ToString();
+                vScrollBar2.Value = 255 - slotArray[slot];
             }
             if (numericUpDown3.Text.Length > 0)
             {
-                radio_state = int.Parse(numericUpDown3.Text);
-                textBoxValue3.Text = slotArray[radio_state].ToString();
-                vScrollBar3.Value = 255 - slotArray[radio_state];
+                slot = int.Parse(numericUpDown3.Text);
+                textBoxValue3.Text = slotArray[slot].ToString();
+                vScrollBar3.Value = 255 - slotArray[slot];
             }
             if (numericUpDown4.Text.Length > 0)
             {
-                radio_state = int.Parse(numericUpDown4.Text);
-                textBoxValue4.Text = slotArray[radio_state].ToString();
-                vScrollBar4.Value = 255 - slotArray[radio_state];
+                slot = int.Parse(numericUpDown4.Text);
+                textBoxValue4.Text = slotArray[slot].ToString();
+                vScrollBar4.Value = 255 - slotArray[slot];
             }
             if (numericUpDown5.Text.Length > 0)
             {
-                radio_state = int.Parse(numericUpDown5.Text);
-                textBoxValue5.Text = slotArray[radio_state].ToString();
-                vScrollBar5.Value = 255 - slotArray[radio_state];
+                slot = int.Parse(numericUpDown5.Text);
+                textBoxValue5.Text = slotArray[slot].ToString();
+                vScrollBar5.Value = 255 - slotArray[slot];
             }
             if (numericUpDown6.Text.Length > 0)
             {
-                radio_state = int.Parse(numericUpDown6.Text);
-                textBoxValue6.Text = slotArray[radio_state].ToString();
-                vScrollBar6.Value = 255 - slotArray[radio_state];
+                slot = int.Parse(numericUpDown6.Text);
+                textBoxValue6.Text = slotArray[slot].ToString();
+                vScrollBar6.Value = 255 - slotArray[slot];
             }
             if (numericUpDown7.Text.Length > 0)
             {
-                radio_state = int.Parse(numericUpDown7.Text);
-                textBoxValue7.Text = slotArray[radio_state].ToString();
-                vScrollBar7.Value = 255 - slotArray[radio_state];
+                slot = int.Parse(numericUpDown7.Text);
+                textBoxValue7.Text = slotArray[slot].ToString();
+                vScrollBar7.Value = 255 - slotArray[slot];
             }
             if (numericUpDown8.Text.Length > 0)
             {
-                radio_state = int.Parse(numericUpDown8.Text);
-                textBoxValue8.Text = slotArray[radio_state].ToString();
-                vScrollBar8.Value = 255 - slotArray[radio_state];
+                slot = int.Parse(numericUpDown8.Text);
+                textBoxValue8.Text = slotArray[slot].ToString();
+                vScrollBar8.Value = 255 - slotArray[slot];
             }
             if (numericUpDown9.Text.Length > 0)
             {
-                radio_state = int.Parse(numericUpDown9.Text);
-                textBoxValue9.Text = slotArray[radio_state].ToString();
-                vScrollBar9.Value = 255 - slotArray[radio_state];
+                slot = int.Parse(numericUpDown9.Text);
+                textBoxValue9.Text = slotArray[slot].ToString();
+                vScrollBar9.Value = 255 - slotArray[slot];
             }
             if (numericUpDown10.Text.Length > 0)
             {
-                radio_state = int.Parse(numericUpDown10.Text);
-                textBoxValue10.Text = slotArray[radio_state].ToString();
-                vScrollBar10.Value = 255 - slotArray[radio_state];
+                slot = int.Parse(numericUpDown10.Text);
+                textBoxValue10.Text = slotArray[slot].ToString();
+                vScrollBar10.Value = 255 - slotArray[slot];
             }
             if (numericUpDown11.Text.Length > 0)
             {
-                radio_state = int.Parse(numericUpDown11.Text);
-                textBoxValue11.Text = slotArray[radio_state].ToString();
-                vScrollBar11.Value = 255 - slotArray[radio_state];
+                slot = int.Parse(numericUpDown11.Text);
+                textBoxValue11.Text = slotArray[slot].ToString();
+                vScrollBar11.Value = 255 - slotArray[slot];
             }
             if (numericUpDown12.Text.Length > 0)
             {
-                radio_state = int.Parse(numericUpDown12.Text);
-                textBoxValue12.Text = slotArray[radio_state].ToString();
-                vScrollBar12.Value = 255 - slotArray[radio_state];
+                slot = int.Parse(numericUpDown12.Text);
+                textBoxValue12.Text = slotArray[slot].ToString();
+                vScrollBar12.Value = 255 - slotArray[slot];
             }
         }
         #endregion
@@ -980,8 +980,8 @@ namespace DMX512control
         /// </summary>
         private void textBoxValue1_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
-            int radio_state;
-            int new_number_of_slot;
+            int slot;
+            int value;
 
             if (e.KeyCode == Keys.Return) // Return key of keyboard.
             {
@@ -989,27 +989,27 @@ namespace DMX512control
                 {
                     // The slot number comes from the paired numericUpDown, which
                     // initSlaveControlWindow fills.
-                    radio_state = int.Parse(numericUpDown1.Text);
-                    new_number_of_slot = int.Parse(textBoxValue1.Text);
+                    slot = int.Parse(numericUpDown1.Text);
+                    value = int.Parse(textBoxValue1.Text);
                     // The value is applied only when it is in 0 to 255, differs from the stored
                     // byte, and monitoring is off. In every other case the text just reverts to
                     // the stored value.
-                    if (new_number_of_slot >= 0 &&
-                        new_number_of_slot <= 255 &&
-                        (byte)new_number_of_slot != slotArray[radio_state] &&
+                    if (value >= 0 &&
+                        value <= 255 &&
+                        (byte)value != slotArray[slot] &&
                         !MenuItemSetupMonitoring.Checked) // Not allowed to update DMX channel valiues
                                                             // when the application is in monitoring mode.
                     {
-                        slotArray[radio_state] = (byte)new_number_of_slot;
-                        vScrollBar1.Value = 255 - slotArray[radio_state];
+                        slotArray[slot] = (byte)value;
+                        vScrollBar1.Value = 255 - slotArray[slot];
                         // updateOverview receives the slot number that was changed.
-                        updateOverview(radio_state);
+                        updateOverview(slot);
 
                         // empty text box.
                         textBoxValue1.Text = "";
                     }
 
-                    textBoxValue1.Text = slotArray[radio_state].ToString();
+                    textBoxValue1.Text = slotArray[slot].ToString();
                 }
             }
 
@@ -1022,31 +1022,31 @@ namespace DMX512control
         /// </summary>
         private void textBoxValue2_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
-            int radio_state;
-            int new_number_of_slot;
+            int slot;
+            int value;
 
             if (e.KeyCode == Keys.Return) // Return key of keyboard.
             {
                 if (textBoxValue2.TextLength > 0)
                 {
                     // Same flow as textBoxValue1_KeyDown, for the second slider.
-                    radio_state = int.Parse(numericUpDown2.Text);
-                    new_number_of_slot = int.Parse(textBoxValue2.Text);
-                    if (new_number_of_slot >= 0 &&
-                        new_number_of_slot <= 255 &&
-                        (byte)new_number_of_slot != slotArray[radio_state] &&
+                    slot = int.Parse(numericUpDown2.Text);
+                    value = int.Parse(textBoxValue2.Text);
+                    if (value >= 0 &&
+                        value <= 255 &&
+                        (byte)value != slotArray[slot] &&
                         !MenuItemSetupMonitoring.Checked) // Not allowed to update DMX channel valiues
                                                             // when the application is in monitoring mode.
                     {
-                        slotArray[radio_state] = (byte)new_number_of_slot;
-                        vScrollBar2.Value = 255 - slotArray[radio_state];
-                        updateOverview(radio_state);
+                        slotArray[slot] = (byte)value;
+                        vScrollBar2.Value = 255 - slotArray[slot];
+                        updateOverview(slot);
 
                         // empty text box.
                         textBoxValue2.Text = "";
                     }
 
-                    textBoxValue2.Text = slotArray[radio_state].ToString();
+                    textBoxValue2.Text = slotArray[slot].ToString();
                 }
             }
 
@@ -1059,31 +1059,31 @@ namespace DMX512control
         /// </summary>
         private void textBoxValue3_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
-            int radio_state;
-            int new_number_of_slot;
+            int slot;
+            int value;
 
             if (e.KeyCode == Keys.Return) // Return key of keyboard.
             {
                 if (textBoxValue3.TextLength > 0)
                 {
                     // Same flow as textBoxValue1_KeyDown, for the third slider.
-                    radio_state = int.Parse(numericUpDown3.Text);
-                    new_number_of_slot = int.Parse(textBoxValue3.Text);
-                    if (new_number_of_slot >= 0 &&
-                        new_number_of_slot <= 255 &&
-                        (byte)new_number_of_slot != slotArray[radio_state] &&
+                    slot = int.Parse(numericUpDown3.Text);
+                    value = int.Parse(textBoxValue3.Text);
+                    if (value >= 0 &&
+                        value <= 255 &&
+                        (byte)value != slotArray[slot] &&
                         !MenuItemSetupMonitoring.Checked) // Not allowed to update DMX channel valiues
                                                             // when the application is in monitoring mode.
                     {
-                        slotArray[radio_state] = (byte)new_number_of_slot;
-                        vScrollBar3.Value = 255 - slotArray[radio_state];
-                        updateOverview(radio_state);
+                        slotArray[slot] = (byte)value;
+                        vScrollBar3.Value = 255 - slotArray[slot];
+                        updateOverview(slot);
 
                         // empty text box.
                         textBoxValue3.Text = "";
                     }
 
-                    textBoxValue3.Text = slotArray[radio_state].ToString();
+                    textBoxValue3.Text = slotArray[slot].ToString();
                 }
             }
 

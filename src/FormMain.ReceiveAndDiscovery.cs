@@ -352,14 +352,14 @@ namespace DMX512control
                                                 // A device that already exists keeps its slots. Only
                                                 // a new one is created with slots from its address
                                                 // and footprint.
-                                                clsDevice tmp_dsp_device = GetDevice(dataGridViewRDM.Rows[msgCounter].Cells[0].Value.ToString());
-                                                if (tmp_dsp_device == null)
+                                                clsDevice theDevice = GetDevice(dataGridViewRDM.Rows[msgCounter].Cells[0].Value.ToString());
+                                                if (theDevice == null)
                                                 {
-                                                    tmp_dsp_device = new clsDevice();
-                                                    tmp_dsp_device.Id = dataGridViewRDM.Rows[msgCounter].Cells[0].Value.ToString();
-                                                    tmp_dsp_device.CreateSlots(Convert.ToInt32(dataGridViewRDM.Rows[msgCounter].Cells[1].Value), Convert.ToInt32(dataGridViewRDM.Rows[msgCounter].Cells[2].Value));
+                                                    theDevice = new clsDevice();
+                                                    theDevice.Id = dataGridViewRDM.Rows[msgCounter].Cells[0].Value.ToString();
+                                                    theDevice.CreateSlots(Convert.ToInt32(dataGridViewRDM.Rows[msgCounter].Cells[1].Value), Convert.ToInt32(dataGridViewRDM.Rows[msgCounter].Cells[2].Value));
                                                 }
-                                                AddDevice(tmp_dsp_device);
+                                                AddDevice(theDevice);
 
                                                 break;
                                             }
@@ -560,8 +560,8 @@ namespace DMX512control
         private void dataGridViewRDM_CellEndEdit(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
         {
             string uidLine = "";
-            string rdmLine = "";
-            string bugLine = "";
+            string swIdLine = "";
+            string swLabelLine = "";
             ulong rdm_uid;
             selected_device = e.RowIndex;
             selected_column = e.ColumnIndex;
@@ -570,8 +570,8 @@ namespace DMX512control
             {
                 updateRDM();
                 uidLine = dataGridViewRDM.Rows[selected_device].Cells[0].Value.ToString();
-                rdmLine = dataGridViewRDM.Rows[selected_device].Cells[3].Value.ToString();
-                bugLine = dataGridViewRDM.Rows[selected_device].Cells[4].Value.ToString();
+                swIdLine = dataGridViewRDM.Rows[selected_device].Cells[3].Value.ToString();
+                swLabelLine = dataGridViewRDM.Rows[selected_device].Cells[4].Value.ToString();
                 rdm_uid = ulong.Parse(uidLine, System.Globalization.NumberStyles.HexNumber);
                 string text = dataGridViewRDM.Rows[selected_device].Cells[1].Value.ToString();
                 // The edited cell already holds the new address; it is checked against the other
@@ -591,11 +591,11 @@ namespace DMX512control
                     try
                     {
                         ushort new_address = ushort.Parse(text);
-                        int brand = bugLine.IndexOf("TARGETTI", 0);
+                        int brand = swLabelLine.IndexOf("TARGETTI", 0);
                         // For devices with this software version and brand, any address above 255
                         // is remapped as (address - 255) * 256 + 255. Example: 300 becomes 45 *
                         // 256 + 255 = 11775. Addresses up to 255 are sent unchanged.
-                        if (rdmLine == "1.0.7.2" && brand != -1)
+                        if (swIdLine == "1.0.7.2" && brand != -1)
                         {
                             if (new_address > 255)
                             {
@@ -692,14 +692,14 @@ namespace DMX512control
                     // pass, "1" is a new device and "2" is a known device that answered again.
                     for (int n = (rdm_device_cnt-1); n >= 0; n--)
                     {
-                        string dd = dataGridViewRDM.Rows[n].Cells[5].Value.ToString();
-                        if (dd == "0")
+                        string found_flag = dataGridViewRDM.Rows[n].Cells[5].Value.ToString();
+                        if (found_flag == "0")
                         {
                             dataGridViewRDM.Rows.RemoveAt(n);
                             rdm_device_cnt--;
                             textBoxDeviceCount.Text = rdm_device_cnt.ToString();
                         }
-                        else if (dd == "1")
+                        else if (found_flag == "1")
                         {
                             string s = dataGridViewRDM.Rows[n].Cells[0].Value.ToString();
                             ulong number = ulong.Parse(s, System.Globalization.NumberStyles.HexNumber);
@@ -712,7 +712,7 @@ namespace DMX512control
                             rdm_send_device_label_cmd(number);
                             Thread.Sleep(15);
                         }
-                        else if (dd == "2")
+                        else if (found_flag == "2")
                         {
                             string s = dataGridViewRDM.Rows[n].Cells[0].Value.ToString();
                             ulong number = ulong.Parse(s, System.Globalization.NumberStyles.HexNumber);

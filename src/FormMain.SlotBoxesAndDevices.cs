@@ -831,7 +831,7 @@ namespace DMX512control
         {
             int indexnow;
             string uid_corrente = "";
-            string uid_corrente2 = "";
+            string swid_corrente = "";
             string Manufacturer = "";
 
             for (indexnow = 0; indexnow < dataGridViewRDM.RowCount; indexnow++)
@@ -848,7 +848,7 @@ namespace DMX512control
                         dataGridViewRDM.Rows[indexnow].Cells[1].Value = new_address;
                         updateRDM();
                         uid_corrente = dataGridViewRDM.Rows[indexnow].Cells[0].Value.ToString();
-                        uid_corrente2 = dataGridViewRDM.Rows[indexnow].Cells[3].Value.ToString();
+                        swid_corrente = dataGridViewRDM.Rows[indexnow].Cells[3].Value.ToString();
                         Manufacturer = dataGridViewRDM.Rows[indexnow].Cells[4].Value.ToString();
                         Manufacturer = Manufacturer.ToUpper();
                         ulong uid_num = ulong.Parse(uid_corrente, System.Globalization.NumberStyles.HexNumber);
@@ -868,7 +868,7 @@ namespace DMX512control
                             // cleared.
                             ushort addr = ushort.Parse(new_address);
                             int x = Manufacturer.IndexOf("TARGETTI", 0);
-                            if ((uid_corrente2 == "1.0.7.2") && (x != -1))
+                            if ((swid_corrente == "1.0.7.2") && (x != -1))
                             {
                                 if (addr > 255)
                                 {

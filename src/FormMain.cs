@@ -298,7 +298,7 @@ namespace DMX512control
             CheckSetupMonitor();
 
             FillDevicesGrid();
-            FillDefaulfSlotsGrid();
+            FillDefaultSlotsGrid();
 
         }
 
