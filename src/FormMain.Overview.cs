@@ -195,8 +195,6 @@ namespace DMX512control
             // Header cells have negative indices and hold no slot number.
             if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
 
-            var col = e.ColumnIndex;
-            var row = e.RowIndex;
             var cellData = dgvSlots.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
             // Every slot cell holds a number from 1 to 512, so Convert.ToInt32 parses it and the
             // check always passes for grid cells.
@@ -204,7 +202,7 @@ namespace DMX512control
             if (slotNumber > 0)
             {
                 var tip = "";
-                var cell = dgvSlots.Rows[row].Cells[col];
+                var cell = dgvSlots.Rows[e.RowIndex].Cells[e.ColumnIndex];
                 var dList = FindDevicesInSlot(slotNumber);
                 if (dList == null || dList.Count == 0)
                 {
@@ -237,13 +235,10 @@ namespace DMX512control
                 _frmToolTip.NascondiToolTip();
                 return;
             }
-            var col = e.ColumnIndex;
-            var row = e.RowIndex;
             var cellData = dgvSlots.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
             var slotNumber = Convert.ToInt32(cellData);
             if (slotNumber > 0)
             {
-                var cell = dgvSlots.Rows[e.RowIndex].Cells[e.ColumnIndex];
                 var devList = FindDevicesInSlot(slotNumber);
                 if (devList == null || devList.Count == 0)
                 {
@@ -439,13 +434,10 @@ namespace DMX512control
 
                 if (e.Effect == DragDropEffects.Move && cell != null)
                 {
-                    clsDevice devMoved = null;  
-                    devMoved = GetDevice(deviceId);
+                    clsDevice devMoved = GetDevice(deviceId);
                     if (devMoved != null)
                     {
-                        string cellData;
-                        cellData = "";
-                        cellData = cell.Value.ToString();
+                        string cellData = cell.Value.ToString();
                         if (!string.IsNullOrEmpty(cellData))
                         {
                             // The new address is passed as the slot number text taken from the
@@ -518,8 +510,7 @@ namespace DMX512control
             // bitness of this process. The script is looked up in a Driver folder under the
             // current directory.
             var is_64_bit = Environment.Is64BitOperatingSystem; // check the OS platform since the driver should be changed with respect to this
-            var driverNameAndPath = "";
-            driverNameAndPath = driverNameAndPath + (Directory.GetCurrentDirectory() + "\\Driver\\");
+            var driverNameAndPath = Directory.GetCurrentDirectory() + "\\Driver\\";
 
             if (is_64_bit)
                 driverNameAndPath = driverNameAndPath + "InstallDriver64.bat";
@@ -569,8 +560,6 @@ namespace DMX512control
             // The level starts at 0x28, but both branches below overwrite it.
             int slot_data = 0x28;
             var slot_offset = 4;
-            var rdm_line_cnt = "";
-            rdm_line_cnt = dataGridViewRDM.RowCount.ToString();
 
             var dgv = (DataGridView)sender;
 

@@ -17,8 +17,7 @@ namespace DMX512control
             int parsingFrameCounter = 0;
             int msgLength = 0;
             int msgCounter = 0;
-            byte[] indata = new byte[1];
-            byte[] inByte = indata;
+            byte[] inByte = new byte[1];
             byte[] inMsg = new byte[603];
             int count;
             int offset = 0;

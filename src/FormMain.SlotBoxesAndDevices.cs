@@ -485,9 +485,7 @@ namespace DMX512control
 
         private string DeviceName(string uid)
         {
-            string devName = "Unidentified";
-
-            return devName;
+            return "Unidentified";
         }
 
 
@@ -799,7 +797,6 @@ namespace DMX512control
                     // empty slot returns here before DoDragDrop starts.
                     if (idSlot >0)
                     {
-                        DataGridViewTextBoxCell sc = (DataGridViewTextBoxCell)dataGridOverview.Rows[yRow].Cells[xColumn];
                         List<clsDevice> lstDevice= FindDevicesInSlot(idSlot);
                         if (lstDevice == null || lstDevice.Count == 0)
                             return;
@@ -822,7 +819,7 @@ namespace DMX512control
             {
                 if (dragBoxFromMouseDown != Rectangle.Empty && !dragBoxFromMouseDown.Contains(e.X, e.Y))
                 {
-                    DragDropEffects dropEffect = dataGridOverview.DoDragDrop(dataGridOverview.Rows[0], DragDropEffects.Move);
+                    dataGridOverview.DoDragDrop(dataGridOverview.Rows[0], DragDropEffects.Move);
                 }
             }
         }
@@ -841,8 +838,7 @@ namespace DMX512control
                     string addr2 = dataGridViewRDM.Rows[indexnow].Cells[1].Value.ToString();
                     // TestAddrOk runs before any row is changed. If it fails, nothing is modified
                     // or sent.
-                    bool TestAdd = TestAddrOk(new_address, uid);
-                    if (TestAdd)
+                    if (TestAddrOk(new_address, uid))
                     {
 
                         dataGridViewRDM.Rows[indexnow].Cells[1].Value = new_address;

@@ -467,7 +467,7 @@ namespace DMX512control
 
                 // loggingByteArray holds 1024 bytes, so the prefix text must encode to no more
                 // than that.
-                int stringLen = Encoding.Default.GetBytes(outputstr, 0, outputstr.Length, loggingByteArray, 0);
+                Encoding.Default.GetBytes(outputstr, 0, outputstr.Length, loggingByteArray, 0);
 
                 // Byte 0 at offset is the start code. A value of 0xA7 gives hexnumbers[10] and
                 // hexnumbers[7], which are 'A' and '7'.
