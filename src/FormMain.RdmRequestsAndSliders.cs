@@ -512,7 +512,7 @@ namespace DMX512control
 
             buttonNext.Enabled = true;
             // 512 - 11 = 501 is the last start that still fits twelve slots: slots 501 to 512.
-            if (firstSlidebarSlot >= 512 - 11)
+            if (firstSlidebarSlot >= max_data_slots - 11)
             {
                 buttonNext.Enabled = false;
             }
@@ -898,13 +898,13 @@ namespace DMX512control
             // The page moves forward by 12 while the result stays at or below 501. Otherwise it
             // lands on 501 so that slot 512 is the last one shown. Example: 490 goes to 501, not
             // 502.
-            if (firstSlidebarSlot < 512 - 11 - 12)
+            if (firstSlidebarSlot < max_data_slots - 11 - 12)
             {
                 firstSlidebarSlot = firstSlidebarSlot + 12;
             }
             else
             {
-                firstSlidebarSlot = 512 - 11;
+                firstSlidebarSlot = max_data_slots - 11;
             }
             initSlaveControlWindow(firstSlidebarSlot);
         }

@@ -720,9 +720,9 @@ namespace DMX512control
 					slot = 1;
 					numericUpDown1.Text = slot.ToString();
 				}
-				else if(slot > (512-11))
+				else if(slot > (max_data_slots-11))
 				{
-					slot = (512-11);
+					slot = (max_data_slots-11);
 					numericUpDown1.Text = slot.ToString();
 				}
 				// firstSlidebarSlot is the base that the other eleven channel boxes fall back to
@@ -737,7 +737,7 @@ namespace DMX512control
 				}
 				buttonNext.Enabled = true;
 				// Paging forward is disabled once the window reaches 501..512.
-				if(firstSlidebarSlot >= (512-11))
+				if(firstSlidebarSlot >= (max_data_slots-11))
 				{
 					buttonNext.Enabled = false;
 				}
@@ -942,9 +942,9 @@ namespace DMX512control
 						slot = 1;
 						numericUpDown1.Text = slot.ToString();
 					}
-					else if(slot > (512-11))
+					else if(slot > (max_data_slots-11))
 					{
-						slot = (512-11);
+						slot = (max_data_slots-11);
 						numericUpDown1.Text = slot.ToString();
 					}
 					firstSlidebarSlot = slot;
@@ -971,7 +971,7 @@ namespace DMX512control
 					slot = Int32.Parse(numericUpDown2.Text);
 					// A channel outside 1..512 is replaced by this slider's place in the window.
 					// Example: with the window at 100, slider 2 falls back to 101.
-					if((slot < 1)||(slot > 512))
+					if((slot < 1)||(slot > max_data_slots))
 					{
 						// The offset is the slider position minus one, so slider n falls back to
 						// firstSlidebarSlot + n - 1.
@@ -996,7 +996,7 @@ namespace DMX512control
 				if(numericUpDown3.Text != "")
 				{
 					slot = Int32.Parse(numericUpDown3.Text);
-					if((slot < 1)||(slot > 512))
+					if((slot < 1)||(slot > max_data_slots))
 					{
 						// Slider 3 falls back to firstSlidebarSlot + 2.
 						slot = firstSlidebarSlot + 2;
@@ -1019,7 +1019,7 @@ namespace DMX512control
 				if(numericUpDown4.Text != "")
 				{
 					slot = Int32.Parse(numericUpDown4.Text);
-					if((slot < 1)||(slot > 512))
+					if((slot < 1)||(slot > max_data_slots))
 					{
 						// Slider 4 falls back to firstSlidebarSlot + 3.
 						slot = firstSlidebarSlot + 3;
@@ -1042,7 +1042,7 @@ namespace DMX512control
 				if(numericUpDown5.Text != "")
 				{
 					slot = Int32.Parse(numericUpDown5.Text);
-					if((slot < 1)||(slot > 512))
+					if((slot < 1)||(slot > max_data_slots))
 					{
 						// Slider 5 falls back to firstSlidebarSlot + 4.
 						slot = firstSlidebarSlot + 4;
@@ -1065,7 +1065,7 @@ namespace DMX512control
 				if(numericUpDown6.Text != "")
 				{
 					slot = Int32.Parse(numericUpDown6.Text);
-					if((slot < 1)||(slot > 512))
+					if((slot < 1)||(slot > max_data_slots))
 					{
 						// Slider 6 falls back to firstSlidebarSlot + 5.
 						slot = firstSlidebarSlot + 5;
@@ -1088,7 +1088,7 @@ namespace DMX512control
 				if(numericUpDown7.Text != "")
 				{
 					slot = Int32.Parse(numericUpDown7.Text);
-					if((slot < 1)||(slot > 512))
+					if((slot < 1)||(slot > max_data_slots))
 					{
 						// Slider 7 falls back to firstSlidebarSlot + 6.
 						slot = firstSlidebarSlot + 6;
@@ -1111,7 +1111,7 @@ namespace DMX512control
 				if(numericUpDown8.Text != "")
 				{
 					slot = Int32.Parse(numericUpDown8.Text);
-					if((slot < 1)||(slot > 512))
+					if((slot < 1)||(slot > max_data_slots))
 					{
 						// Slider 8 falls back to firstSlidebarSlot + 7.
 						slot = firstSlidebarSlot + 7;
@@ -1134,7 +1134,7 @@ namespace DMX512control
 				if(numericUpDown9.Text != "")
 				{
 					slot = Int32.Parse(numericUpDown9.Text);
-					if((slot < 1)||(slot > 512))
+					if((slot < 1)||(slot > max_data_slots))
 					{
 						// Slider 9 falls back to firstSlidebarSlot + 8. With the window clamped at
 						// 501 this gives at most 509.

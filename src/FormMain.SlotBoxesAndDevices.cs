@@ -23,7 +23,7 @@ namespace DMX512control
                     int slot = Int32.Parse(numericUpDown10.Text);
                     // An out-of-range entry falls back to the slot this slider shows by default,
                     // firstSlidebarSlot + 9.
-                    if ((slot < 1) || (slot > 512))
+                    if ((slot < 1) || (slot > max_data_slots))
                     {
                         slot = firstSlidebarSlot + 9;
                         numericUpDown10.Text = slot.ToString();
@@ -48,7 +48,7 @@ namespace DMX512control
                 {
                     int slot = Int32.Parse(numericUpDown11.Text);
 
-                    if ((slot < 1) || (slot > 512))
+                    if ((slot < 1) || (slot > max_data_slots))
                     {
                         slot = firstSlidebarSlot + 10;
                         numericUpDown11.Text = slot.ToString();
@@ -72,7 +72,7 @@ namespace DMX512control
                 if (numericUpDown12.Text != "")
                 {
                     int slot = Int32.Parse(numericUpDown12.Text);
-                    if ((slot < 1) || (slot > 512))
+                    if ((slot < 1) || (slot > max_data_slots))
                     {
                         slot = firstSlidebarSlot + 11;
                         numericUpDown12.Text = slot.ToString();
